@@ -38,5 +38,14 @@ namespace DataAccessEntLib
             DbCommand dbCommand = database.GetSqlStringCommand(sqlQuery);
             return (SqlDataReader)database.ExecuteReader(dbCommand); ;
         }
+        public static SqlDataReader CastToSqlDataReader(IDataReader iDataReader)
+        {
+            // A direct cast, like GetSqlDataReader's.
+            return (SqlDataReader)iDataReader;
+        }
+        public static SqlDataReader ToSqlDataReader(this IDataReader iDataReader)
+        {
+            return CastToSqlDataReader(iDataReader);
+        }
     }
 }
