@@ -25,7 +25,11 @@ namespace DataAccessEntLib
         {
             IDataReader iDataReader = GetIDataReader(connectionString, sqlQuery);
             // This is a direct cast, so an InvalidCastException is thrown if the returned reader
-            // is not a SqlDataReader.
+            // is not a SqlDataReader; that reader is disposed first, which closes its connection.
+            if (!(iDataReader is SqlDataReader))
+            {
+                iDataReader.Dispose();
+            }
             return (SqlDataReader)iDataReader;
         }
         /// <summary>
@@ -36,7 +40,12 @@ namespace DataAccessEntLib
         {
             Database database = DatabaseFactory.CreateDatabase(connectionStringName);
             DbCommand dbCommand = database.GetSqlStringCommand(sqlQuery);
-            return (SqlDataReader)database.ExecuteReader(dbCommand); ;
+            IDataReader iDataReader = database.ExecuteReader(dbCommand);
+            if (!(iDataReader is SqlDataReader))
+            {
+                iDataReader.Dispose();
+            }
+            return (SqlDataReader)iDataReader; ;
         }
         public static SqlDataReader CastToSqlDataReader(IDataReader iDataReader)
         {
