@@ -45,7 +45,7 @@ namespace DataAccessEntLib
             {
                 iDataReader.Dispose();
             }
-            return (SqlDataReader)iDataReader; ;
+            return (SqlDataReader)iDataReader;
         }
         public static SqlDataReader CastToSqlDataReader(IDataReader iDataReader)
         {
