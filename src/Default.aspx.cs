@@ -47,7 +47,7 @@ namespace DataAccessEntLib
                                 for (int iLoop = 0; iLoop < iCols; iLoop++)
                                 {
                                     TableCell cell = new TableCell();
-                                    cell.Controls.Add(new LiteralControl(reader.GetName(iLoop).ToString()));
+                                    cell.Controls.Add(new LiteralControl(reader.GetName(iLoop)));
                                     headerRow.Cells.Add(cell);
                                 }
                                 tblResults.Rows.Add(headerRow);
@@ -66,7 +66,7 @@ namespace DataAccessEntLib
                 }
                 catch (Exception ex)
                 {
-                    lblError0.Text = ex.Message.ToString();
+                    lblError0.Text = ex.Message;
                 }
 
                 // GridView
@@ -82,7 +82,7 @@ namespace DataAccessEntLib
                 }
                 catch (Exception ex)
                 {
-                    lblError1.Text = ex.Message.ToString();
+                    lblError1.Text = ex.Message;
                 }
                 //SqlDataReader 
                 try
@@ -95,7 +95,7 @@ namespace DataAccessEntLib
                 }
                 catch (Exception ex)
                 {
-                    lblError2.Text = ex.Message.ToString();
+                    lblError2.Text = ex.Message;
                 }
 
                 //IDataReader => SqlDataReader 
@@ -111,7 +111,7 @@ namespace DataAccessEntLib
                 }
                 catch (Exception ex)
                 {
-                    lblError3.Text = ex.Message.ToString();
+                    lblError3.Text = ex.Message;
                 }
 
                 //IDataReader => SqlDataReader <<Extension>>
@@ -125,7 +125,7 @@ namespace DataAccessEntLib
                 }
                 catch (Exception ex)
                 {
-                    lblError4.Text = ex.Message.ToString();
+                    lblError4.Text = ex.Message;
                 }
             }
         }
