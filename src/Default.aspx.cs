@@ -34,14 +34,14 @@ namespace DataAccessEntLib
                     {
                         // Set to true once the header row has been written. With an empty result
                         // set the loop never runs, so the table gets no header and no rows.
-                        bool isFirstRow = false;
+                        bool isHeaderWritten = false;
                         // Exactly five columns are shown. If the query returns fewer, GetName
                         // throws and the catch below reports it. Columns past the fifth are not
                         // shown.
                         int iCols = 5;
                         while (reader.Read())
                         {
-                            if (!isFirstRow)
+                            if (!isHeaderWritten)
                             {
                                 TableRow headerRow = new TableRow();
                                 for (int iLoop = 0; iLoop < iCols; iLoop++)
@@ -51,7 +51,7 @@ namespace DataAccessEntLib
                                     headerRow.Cells.Add(cell);
                                 }
                                 tblResults.Rows.Add(headerRow);
-                                isFirstRow = true;
+                                isHeaderWritten = true;
                             }
                             TableRow row = new TableRow();
                             for (int iLoop = 0; iLoop < iCols; iLoop++)
